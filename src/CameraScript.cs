@@ -2,6 +2,13 @@ using UnityEngine;
 
 public partial class CameraScript : MonoBehaviour
 {
+    public GameObject target;
+    public GameObject Cameraf;
+    public GameObject Camerad;
+    public float cameraSpeed;
+    Vector3 offsetf;
+    Vector3 offsetd;
+
     /// <summary>
     /// Camera offsets are captured once from the scene layout, so moving the cameras in the editor
     /// changes the follow distance and overhead height.

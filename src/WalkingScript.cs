@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class WalkingScript : MonoBehaviour
 {
+    public float rotationSpeed;
+    Animator anim;
+
     void Start()
     {
         anim = GetComponent<Animator>();
