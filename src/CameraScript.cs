@@ -70,7 +70,6 @@ public partial class CameraScript : MonoBehaviour
         if (PlayerPrefs.GetFloat("DungeonCrawlerCamera") == 1)
         {
             Vector3 cameraLockPositionOffset = target.transform.position + offsetd;
-            Vector3 InterpolatedPosition = Vector3.Lerp(Camerad.transform.position, cameraLockPositionOffset, Time.deltaTime * cameraSpeed);
             // The overhead camera snaps straight to the locked position every frame.
             Camerad.transform.position = cameraLockPositionOffset;
             Camerad.transform.LookAt(target.transform);
