@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CameraScript : MonoBehaviour
+public class CameraScript : MonoBehaviour
 {
     public GameObject target;
     public GameObject Cameraf;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class WalkingScript : MonoBehaviour
+public class WalkingScript : MonoBehaviour
 {
     public float rotationSpeed;
     Animator anim;
